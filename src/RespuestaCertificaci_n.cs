@@ -1,0 +1,52 @@
+using System;
+
+namespace ConnectorNetSalvador
+{
+    /// <summary>
+    /// This has the shape of the service's JSON reply. The explicit interface properties have their
+    /// own storage, so they are not linked to the public respuesta and respuesta_dgi.
+    /// </summary>
+    public class RespuestaCertificación : IRespuestaCertificación
+    {
+        public bool ok { get; set; }
+        public string mensaje { get; set; }
+        public Object errores { get; set; }
+        public Respuesta respuesta { get; set; }
+        /// <summary>
+        /// Values assigned through the interface are not seen through the public property, and the
+        /// reverse is also true.
+        /// </summary>
+        IRespuesta IRespuestaCertificación.respuesta { get; set; }
+        /// <summary>
+        /// This holds the tax authority's own result nested inside the service reply.
+        /// </summary>
+        public RespuestaDgi respuesta_dgi { get; set; }
+        IRespuestaDgi IRespuestaCertificación.respuesta_dgi { get; set; }
+        public string pdf_path { get; set; }
+    }
+
+    public class Respuesta : IRespuesta
+    {
+        public string codigoGeneracion { get; set; }
+        public string numeroControl { get; set; }
+        public string identificador { get; set; }
+        public string fechaEmision { get; set; }
+        public string selloRecepcion { get; set; }
+    }
+
+    public class RespuestaDgi : IRespuestaDgi
+    {
+        /// <summary>
+        /// These are int, so a JSON null or a missing field deserializes as 0.
+        /// </summary>
+        public int version { get; set; }
+        public string ambiente { get; set; }
+        public int versionApp { get; set; }
+        public string estado { get; set; }
+        public string codigoGeneracion { get; set; }
+        public string selloRecibido { get; set; }
+        public string fhProcesamiento { get; set; }
+        public string clasificaMsg { get; set; }
+        public string descripcionMsg { get; set; }
+    }
+}
