@@ -222,9 +222,7 @@ namespace ConnectorNetSalvador
                     outputJson = JsonConvert.DeserializeObject(result).ToString();
                 }
                 Console.WriteLine($"HTTP STATUS CERTIFICACION: " + httpResponse.StatusCode.ToString());
-                // This logs the instance identifier, not identificadorTransaccion, so it can be
-                // empty or stale for this overload.
-                Console.WriteLine($"-->Identificador de documento: " + GetIdentificadorDocumento());
+                Console.WriteLine($"-->Identificador de documento: " + identificadorTransaccion);
             }
             catch (WebException ex)
             {

@@ -77,7 +77,7 @@ namespace ConnectorNetSalvador
             DatosPago listaPagos = new DatosPago();
             // Named arguments here, so the order does not need to match the declaration of
             // SetPago.
-            listaPagos.SetPago(montoPago: 207, plazo: null, codigo: "01", periodo: 0);
+            listaPagos.SetPago(monto_pago: 207, plazo: null, codigo: "01", periodo: 0);
 
             /////////////////////////////////////////////////////////////////////
             // Lista de items de tipo Array compatible con DatosDocumento.
@@ -155,17 +155,17 @@ namespace ConnectorNetSalvador
             // C# lets an unnamed argument follow named ones only if every named argument before it
             // sits in its declared position, so keep this order when editing the call.
             listadoItems.SetItem(
-                tipoItem: 0,
-                numeroDocumento: 1,
+                tipo: 0,
+                tipo_donacion: 1,
                 cantidad: 2,
-                uniMedida: 59,
-                codigo: "",
+                unidad_medida: 59,
+                numero_documento: "",
                 descripcion: "Prueba item 1",
-                precioUni: 0,
-                codTributo: "",
+                precio_unitario: 0,
+                tipo_venta: "",
                 "",
+                descuento: 0,
                 psv: 0,
-                noGravado: 0,
                 tributos.GetTributos());
 
             // Set items after all SetItem calls, so that GetItems includes every item added so
@@ -173,7 +173,7 @@ namespace ConnectorNetSalvador
             datosDocumento.items = listadoItems.GetItems();
 
             DatosPago listaPagos = new DatosPago();
-            listaPagos.SetPago(montoPago: 207, plazo: null, codigo: "01", periodo: 0);
+            listaPagos.SetPago(monto_pago: 207, plazo: null, codigo: "01", periodo: 0);
 
             // Payments go onto the document after SetPago, for the same reason as the items.
             datosDocumento.pagos = listaPagos.GetPagos();
@@ -221,17 +221,17 @@ namespace ConnectorNetSalvador
             // Same argument order rule as the credit voucher call: the unnamed argument must stay
             // in its declared position.
             listadoItems.SetItem(
-                tipoItem: 0,
-                numeroDocumento: 1,
+                tipo: 0,
+                tipo_donacion: 1,
                 cantidad: 2,
-                uniMedida: 59,
-                codigo: "",
+                unidad_medida: 59,
+                numero_documento: "",
                 descripcion: "Prueba item 1",
-                precioUni: 0,
-                codTributo: null,
+                precio_unitario: 0,
+                tipo_venta: null,
                 "",
+                descuento: 0,
                 psv: 0,
-                noGravado: 0,
                 tributos.GetTributos());
 
             // GetItems is read only after the last SetItem call.
@@ -286,30 +286,30 @@ namespace ConnectorNetSalvador
 
             // Se puede agregar más items
             listadoItems.SetItem(
-                tipoItem: 1, // Bien = 1, Servicio = 2, Bien y Servicio = 3, Otro = 4
-                numeroDocumento: 0,  // Número de documento relacionado en el caso que sea una devolución de producto. Consultar catálogo
+                tipo: 1, // Bien = 1, Servicio = 2, Bien y Servicio = 3, Otro = 4
+                tipo_donacion: 0,
                 cantidad: 2, // cantidad del bien o servicio que se esté facturando
-                uniMedida: 59,  // unidad de medida de la cantidad expresada. Consultar catálogo
-            codigo: "053C8B7B-BB52-44BA-8470-5AC82D05245E", // Opcional se asigna un código correlativo por item.
+                unidad_medida: 59,  // unidad de medida de la cantidad expresada. Consultar catálogo
+            numero_documento: "053C8B7B-BB52-44BA-8470-5AC82D05245E", // Número de documento relacionado en el caso que sea una devolución de producto.
                 descripcion: "Prueba item 1", // descripción del bien o servicio que se factura
-                precioUni: 100, // El precio unitario de bien o servicio que se factura.
-                codTributo: null, // Se pone a cero si no se tiene tributo a nivel de ítem.
+                precio_unitario: 100, // El precio unitario de bien o servicio que se factura.
+                tipo_venta: null,
                 "",
-                psv: 0,
-                noGravado: 0, // Monto no gravado por item por operación.  / El psv debe ir en 0 si es una nota de crédito.
+                descuento: 0,
+                psv: 0, // El psv debe ir en 0 si es una nota de crédito.
                 tributos.GetTributos()); // El psv debe ir en 0 si es una nota de crédito.
 
             // This second call adds another item to the same DatosItem, so the arguments it leaves
             // out use the defaults declared by SetItem.
             listadoItems.SetItem(
-                 tipoItem: 1,
-                 numeroDocumento: 0,
+                 tipo: 1,
+                 tipo_donacion: 0,
                  cantidad: 2,
-                 uniMedida: 59,
-                 codigo: "053C8B7B-BB52-44BA-8470-5AC82D05245E",
+                 unidad_medida: 59,
+                 numero_documento: "053C8B7B-BB52-44BA-8470-5AC82D05245E",
                  descripcion: "Prueba item 2",
-                 precioUni: 0, // El precio unitario de bien o servicio que se factura.
-                 noGravado: 0);// Monto no gravado por item por operación.  / El psv debe ir en 0 si es una nota de crédito.
+                 precio_unitario: 0, // El precio unitario de bien o servicio que se factura.
+                 psv: 0); // El psv debe ir en 0 si es una nota de crédito.
 
             // Both items above are included because GetItems is called after the two SetItem
             // calls.
@@ -367,17 +367,17 @@ namespace ConnectorNetSalvador
 
             // Se puede agregar más items
             listadoItems.SetItem(
-                tipoItem: 1, // Bien = 1, Servicio = 2, Bien y Servicio = 3, Otro = 4
-                numeroDocumento: 0,  // Número de documento relacionado en el caso que sea una devolución de producto. Consultar catálogo
+                tipo: 1, // Bien = 1, Servicio = 2, Bien y Servicio = 3, Otro = 4
+                tipo_donacion: 0,
                 cantidad: 2, // cantidad del bien o servicio que se esté facturando
-                uniMedida: 59,  // unidad de medida de la cantidad expresada. Consultar catálogo
-            codigo: "053C8B7B-BB52-44BA-8470-5AC82D05245E", // Opcional se asigna un código correlativo por item.
+                unidad_medida: 59,  // unidad de medida de la cantidad expresada. Consultar catálogo
+            numero_documento: "053C8B7B-BB52-44BA-8470-5AC82D05245E", // Número de documento relacionado en el caso que sea una devolución de producto.
                 descripcion: "Prueba item 1", // descripción del bien o servicio que se factura
-                precioUni: 100, // El precio unitario de bien o servicio que se factura.
-                codTributo: null, // Se pone a cero si no se tiene tributo a nivel de ítem.
+                precio_unitario: 100, // El precio unitario de bien o servicio que se factura.
+                tipo_venta: null,
                 null,
-                psv: 0,
-                noGravado: 0, // Monto no gravado por item por operación.  / El psv debe ir en 0 si es una nota de crédito.
+                descuento: 0,
+                psv: 0, // El psv debe ir en 0 si es una nota de crédito.
                 tributos.GetTributos()); // El psv debe ir en 0 si es una nota de crédito.
 
 
@@ -434,17 +434,17 @@ namespace ConnectorNetSalvador
 
             // Null codes and taxes are left out of the JSON by the serializer settings in Helpers.
             listadoItems.SetItem(
-                tipoItem: 0,
-                numeroDocumento: 0,
+                tipo: 0,
+                tipo_donacion: 0,
                 cantidad: 1,
-                uniMedida: 59,
-                codigo: null,
+                unidad_medida: 59,
+                numero_documento: null,
                 descripcion: "Item exportacion",
-                precioUni: 100,
-                codTributo: null,
+                precio_unitario: 100,
+                tipo_venta: null,
                 null,
+                descuento: 0,
                 psv: 0,
-                noGravado: 0,
                 null);
 
             datosDocumento.items = listadoItems.GetItems();
@@ -452,7 +452,7 @@ namespace ConnectorNetSalvador
             DatosPago listaPagos = new DatosPago();
             // A nonzero periodo and a referencia are sent with this payment, unlike the other
             // examples.
-            listaPagos.SetPago(montoPago: 100, plazo: null, codigo: "01", periodo: 20, referencia: "01");
+            listaPagos.SetPago(monto_pago: 100, plazo: null, codigo: "01", periodo: 20, referencia: "01");
             datosDocumento.pagos = listaPagos.GetPagos();
 
             // Instanciamos la clase DefinicionDocumento que usaremos para obtener el objeto JSON a enviar.
@@ -497,17 +497,17 @@ namespace ConnectorNetSalvador
 
 
             listadoItems.SetItem(
-                tipoItem: 1,
-                numeroDocumento: 0,
+                tipo: 1,
+                tipo_donacion: 0,
                 cantidad: 2,
-                uniMedida: 59,
-                codigo: null,
+                unidad_medida: 59,
+                numero_documento: null,
                 descripcion: "Prueba item 1",
-                precioUni: 100,
-                codTributo: null,
+                precio_unitario: 100,
+                tipo_venta: null,
                 null,
+                descuento: 0,
                 psv: 0,
-                noGravado: 0,
                 null);
 
             datosDocumento.items = listadoItems.GetItems();
@@ -515,7 +515,7 @@ namespace ConnectorNetSalvador
             DatosPago listaPagos = new DatosPago();
             // The payment amount of 200 matches quantity 2 times a unit price of 100 in the item
             // below.
-            listaPagos.SetPago(montoPago: 200, plazo: null, codigo: "01", periodo: 0);
+            listaPagos.SetPago(monto_pago: 200, plazo: null, codigo: "01", periodo: 0);
             datosDocumento.pagos = listaPagos.GetPagos();
 
             DefinicionDocumento definicion = new DefinicionDocumento();
@@ -555,18 +555,18 @@ namespace ConnectorNetSalvador
 
             // Only some arguments are named; the rest take their declared defaults.
             listadoItems.SetItem(
-                tipoItem: 0,
-                numeroDocumento: 1,
+                tipo: 0,
+                tipo_donacion: 1,
                 cantidad: 0,
-                uniMedida: 0,
+                unidad_medida: 0,
                 descripcion: "Donacion en efectivo",
-                precioUni: 200);
+                precio_unitario: 200);
             datosDocumento.items = listadoItems.GetItems();
 
             listadoOtrosDocumentos.SetOtroDocumento(
-                    codDocAsociado: 1,
-                    descDocumento: "Prueba donacion",
-                    detalleDocumento: "Prueba donacion");
+                    codigo: 1,
+                    descipcion: "Prueba donacion",
+                    detalle: "Prueba donacion");
             // Other documents are collected after SetOtroDocumento, the same way items are.
             datosDocumento.otros_documentos = listadoOtrosDocumentos.GetOtrosDocumentos();
 
@@ -612,23 +612,23 @@ namespace ConnectorNetSalvador
             datosDocumento.receptor = datosReceptor;
 
             listadoItems.SetItem(
-                tipoItem: 1,
-                numeroDocumento: 0,
+                tipo: 1,
+                tipo_donacion: 0,
                 cantidad: 2,
-                uniMedida: 59,
-                codigo: null,
+                unidad_medida: 59,
+                numero_documento: null,
                 descripcion: "Prueba item 1",
-                precioUni: 100,
-                codTributo: null,
+                precio_unitario: 100,
+                tipo_venta: null,
                 null,
+                descuento: 0,
                 psv: 0,
-                noGravado: 0,
                 null);
 
             datosDocumento.items = listadoItems.GetItems();
 
             DatosPago listaPagos = new DatosPago();
-            listaPagos.SetPago(montoPago: 200, plazo: null, codigo: "01", periodo: 0);
+            listaPagos.SetPago(monto_pago: 200, plazo: null, codigo: "01", periodo: 0);
             datosDocumento.pagos = listaPagos.GetPagos();
 
             //// Se necesita el objeto DatosEmisor para el evento de contingencia
