@@ -3,8 +3,8 @@ using System;
 namespace ConnectorNetSalvador
 {
     /// <summary>
-    /// This has the shape of the service's JSON reply. The explicit interface properties have their
-    /// own storage, so they are not linked to the public respuesta and respuesta_dgi.
+    /// This has the shape of the service's JSON reply. The explicit interface properties read and
+    /// write the public respuesta and respuesta_dgi.
     /// </summary>
     public class RespuestaCertificación : IRespuestaCertificación
     {
@@ -12,16 +12,12 @@ namespace ConnectorNetSalvador
         public string mensaje { get; set; }
         public Object errores { get; set; }
         public Respuesta respuesta { get; set; }
-        /// <summary>
-        /// Values assigned through the interface are not seen through the public property, and the
-        /// reverse is also true.
-        /// </summary>
-        IRespuesta IRespuestaCertificación.respuesta { get; set; }
+        IRespuesta IRespuestaCertificación.respuesta { get { return respuesta; } set { respuesta = (Respuesta)value; } }
         /// <summary>
         /// This holds the tax authority's own result nested inside the service reply.
         /// </summary>
         public RespuestaDgi respuesta_dgi { get; set; }
-        IRespuestaDgi IRespuestaCertificación.respuesta_dgi { get; set; }
+        IRespuestaDgi IRespuestaCertificación.respuesta_dgi { get { return respuesta_dgi; } set { respuesta_dgi = (RespuestaDgi)value; } }
         public string pdf_path { get; set; }
     }
 

@@ -600,6 +600,7 @@ namespace ConnectorNetSalvador
                                                   // Enviar tipoContingencia en la firma del JWS
             datosDocumento.ambiente = "00";
             //// Se puede revisar la definicion del metodo para conocer el significado de cada parámetro.
+            datosDocumento.tipo_dte = "01"; // Factura, el mismo tipoDte del documento firmado
             datosDocumento.establecimiento = "0001";
             datosDocumento.condicion_pago = 1;
             datosDocumento.documentos_relacionados = null;

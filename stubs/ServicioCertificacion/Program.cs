@@ -113,12 +113,16 @@ namespace ServicioCertificacion
                 errores.Add("Falta documento");
                 return null;
             }
-            string tipoDte = (string)documento["tipo_dte"] ?? (string)identificacion?["tipoDte"];
+            string tipoDte = (string)documento["tipo_dte"];
             string establecimiento = (string)documento["establecimiento"];
             string numeroControl = (string)identificacion?["numeroControl"];
-            if (string.IsNullOrEmpty(tipoDte) && numeroControl == null)
+            if (string.IsNullOrEmpty(tipoDte))
             {
                 errores.Add("Falta tipo_dte");
+            }
+            else if (identificacion != null && (string)identificacion["tipoDte"] != tipoDte)
+            {
+                errores.Add("tipo_dte no coincide con el documento firmado");
             }
             if (string.IsNullOrEmpty(establecimiento))
             {

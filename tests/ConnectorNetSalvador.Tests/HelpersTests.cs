@@ -17,6 +17,9 @@ namespace ConnectorNetSalvador.Tests
             Assert.True(respuesta.ok);
             Assert.Equal("DTE-06-00000001-000000000000001", respuesta.respuesta.numeroControl);
             Assert.Equal(3, respuesta.respuesta_dgi.version);
+            IRespuestaCertificación leidaPorInterfaz = respuesta;
+            Assert.Equal("DTE-06-00000001-000000000000001", leidaPorInterfaz.respuesta.numeroControl);
+            Assert.Equal("PROCESADO", leidaPorInterfaz.respuesta_dgi.estado);
             Assert.Equal("", helpers.GetErrorResponse(respuesta));
 
             DefinicionInvalidacion definicion = new DefinicionInvalidacion();
