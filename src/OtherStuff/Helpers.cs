@@ -12,16 +12,12 @@ namespace ConnectorNetSalvador.OtherStuff
         {
             // Newtonsoft maps JSON properties to members by name; JSON properties that have no
             // matching member are ignored.
-            RespuestaCertificación objetoRecibido = JsonConvert.DeserializeObject<RespuestaCertificación>(response);
-
-            return objetoRecibido;
+            return JsonConvert.DeserializeObject<RespuestaCertificación>(response);
         }
 
         public DefinicionInvalidacion DeserializeInvalidacion(string response)
         {
-            DefinicionInvalidacion objetoRecibido = JsonConvert.DeserializeObject<DefinicionInvalidacion>(response);
-
-            return objetoRecibido;
+            return JsonConvert.DeserializeObject<DefinicionInvalidacion>(response);
         }
 
         /// <summary>
@@ -31,14 +27,12 @@ namespace ConnectorNetSalvador.OtherStuff
         {
             // Because of DefaultValueHandling.Ignore, members equal to their default are left out,
             // so for example condicion_pago 0, psv 0 and false flags never appear in the output.
-            var definicionJson = JsonConvert.SerializeObject(documento, Formatting.Indented,
+            return JsonConvert.SerializeObject(documento, Formatting.Indented,
                     new JsonSerializerSettings
                     {
                         NullValueHandling = NullValueHandling.Ignore,
                         DefaultValueHandling = DefaultValueHandling.Ignore
                     });
-
-            return definicionJson;
         }
 
         /// <summary>
@@ -47,14 +41,12 @@ namespace ConnectorNetSalvador.OtherStuff
         /// </summary>
         public string SerializeInvalidacion(DefinicionInvalidacion documento)
         {
-            var invalidacionJson = JsonConvert.SerializeObject(documento, Formatting.Indented,
+            return JsonConvert.SerializeObject(documento, Formatting.Indented,
                     new JsonSerializerSettings
                     {
                         NullValueHandling = NullValueHandling.Ignore,
                         DefaultValueHandling = DefaultValueHandling.Ignore
                     });
-
-            return invalidacionJson;
         }
 
         /// <summary>
