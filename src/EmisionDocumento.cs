@@ -87,7 +87,7 @@ namespace ConnectorNetSalvador
                         {
                             // Error bodies are returned unparsed, so the caller gets both success
                             // and error JSON through the same string.
-                            outputJson = reader.ReadToEnd().ToString();
+                            outputJson = reader.ReadToEnd();
                         }
                     }
                 }
@@ -116,7 +116,6 @@ namespace ConnectorNetSalvador
             }
 
             Console.WriteLine("--> Request to: " + urlInvalidacion);
-            string certificacionUrl = ConfigurationManager.AppSettings.Get("apiUrlInvalidacion");
             var httpWebRequest = (HttpWebRequest)WebRequest.Create(urlInvalidacion);
 
             httpWebRequest.Method = "POST";
@@ -152,7 +151,7 @@ namespace ConnectorNetSalvador
                     {
                         using (var reader = new StreamReader(errorResponse.GetResponseStream()))
                         {
-                            outputJson = reader.ReadToEnd().ToString();
+                            outputJson = reader.ReadToEnd();
                         }
                     }
                 }
@@ -232,7 +231,7 @@ namespace ConnectorNetSalvador
                     {
                         using (var reader = new StreamReader(errorResponse.GetResponseStream()))
                         {
-                            outputJson = reader.ReadToEnd().ToString();
+                            outputJson = reader.ReadToEnd();
                         }
                     }
                 }
@@ -268,10 +267,10 @@ namespace ConnectorNetSalvador
 
             // This reads the same fixed config file as the certification overload, using the
             // cancellation key.
-            string certificacionUrl = config.AppSettings.Settings["apiUrlInvalidacion"].Value;
+            string invalidacionUrl = config.AppSettings.Settings["apiUrlInvalidacion"].Value;
 
             string outputJson = "";
-            var httpWebRequest = (HttpWebRequest)WebRequest.Create(certificacionUrl);
+            var httpWebRequest = (HttpWebRequest)WebRequest.Create(invalidacionUrl);
 
             httpWebRequest.Method = "POST";
             httpWebRequest.Accept = "application/json";
@@ -305,7 +304,7 @@ namespace ConnectorNetSalvador
                     {
                         using (var reader = new StreamReader(errorResponse.GetResponseStream()))
                         {
-                            outputJson = reader.ReadToEnd().ToString();
+                            outputJson = reader.ReadToEnd();
                         }
                     }
                 }
