@@ -81,7 +81,7 @@ namespace ConnectorNetSalvador
 
             /////////////////////////////////////////////////////////////////////
             // Lista de items de tipo Array compatible con DatosDocumento.
-            datosDocumento.items = listadoItems.GetItems(); ;
+            datosDocumento.items = listadoItems.GetItems();
 
             // Lista de pagos especiales compatible con DatosDocumento.
             datosDocumento.pagos = listaPagos.GetPagos();
@@ -104,7 +104,7 @@ namespace ConnectorNetSalvador
             // la cual contiene el envío a Certificación y Anulación del DTE y el envío a contingencia.
 
             EmisionDocumento emision = new EmisionDocumento();
-            // Se asigna a la varible respuesta el mét0do Certificar que llevará como parámetro la definición del documento.
+            // Se asigna a la variable respuesta el método Certificar que llevará como parámetro la definición del documento.
             string respuesta = emision.Certificar(definicion);
 
 

@@ -50,7 +50,7 @@ namespace ConnectorNetSalvador
             // Equals is called on it.
             if(!(codigo.Equals("") && !codigo.Equals(null)) || !monto.Equals(0))
             {
-                Tributos _listTributos = new Tributos()
+                Tributos tributo = new Tributos()
                 {
                     codigo = codigo,
                     monto = monto,
@@ -60,7 +60,7 @@ namespace ConnectorNetSalvador
                     porcentaje_aplicable = porcentaje_aplicable,
                     precio_unitario_sugerido = precio_unitario_sugerido
                 };
-                this.listTributos.Add(_listTributos);
+                this.listTributos.Add(tributo);
             }
         }
         /// <summary>
